@@ -1,0 +1,97 @@
+using UnityEngine;
+
+
+
+ 
+ 
+public class TargetAcquisition : MonoBehaviour {
+
+	public GameObject currentTarget;
+	
+	public guiHud HUD;
+	
+	private GameObject[] targetList;
+	
+	private int currentTargetnum;
+	
+	
+
+	
+	// Use this for initialization
+
+	void Start () 
+	{
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("targets");
+		
+		// With no targets at start, targetList, currentTarget and HUD stay unset.
+		if(enemies.Length > 0){
+			
+		targetList 		= GameObject.FindGameObjectsWithTag("targets");
+		currentTarget 	= targetList[0];
+		HUD 			= GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
+		
+		upDateTarget();
+		}
+	}
+	
+	// Update is called once per frame
+
+	void Update ()
+	{ 		
+		
+		if(Input.GetKeyDown(KeyCode.Tab))
+		{
+			GameObject[] enemies = GameObject.FindGameObjectsWithTag("targets");
+		
+			if(enemies.Length > 0){			
+				SwitchTargets();		
+			}
+		}
+		
+	}
+	
+	void SwitchTargets()
+	{	
+		int lenght = targetList.Length;
+		
+		GameObject[] enemies = GameObject.FindGameObjectsWithTag("targets");
+		
+		// The list is refetched only when the count changes, so a change that keeps the same count
+		// leaves the old entries.
+		if(enemies.Length != lenght)
+		{
+			targetList 		= GameObject.FindGameObjectsWithTag("targets");
+			lenght			=  targetList.Length;
+		}
+		
+				// The index wraps from the last entry to zero; with 3 targets, Tab goes 1, 2, 0.
+				if(currentTargetnum < (lenght - 1))
+		{
+			currentTargetnum++;
+			
+			currentTarget = targetList[currentTargetnum];
+	
+			upDateTarget();
+		}else
+		{
+			
+		
+			currentTargetnum = 0;
+			
+			currentTarget = targetList[currentTargetnum];
+	
+			upDateTarget();
+		}
+
+	}
+	
+
+	
+	
+	void upDateTarget()
+	{
+			HUD.currentTarget = currentTarget;
+	}
+	
+	
+} 

@@ -21,11 +21,11 @@ namespace UnityEngine {
 			hitInfo = new RaycastHit { distance = float.PositiveInfinity };
 			direction = direction.normalized;
 			foreach (GameObject o in PlayerLoop.scene) {
-				Collider c = o.collider;
-				if (c == null) continue;
+				if (o.collider == null) continue;
+				Bounds box = o.collider.bounds;
 				float enter = float.NegativeInfinity, leave = float.PositiveInfinity;
 				for (int k = 0; k < 3; k++) {
-					float from = origin[k], d = direction[k], min = c.bounds.min[k], max = c.bounds.max[k];
+					float from = origin[k], d = direction[k], min = box.min[k], max = box.max[k];
 					if (d == 0) {
 						if (from < min || from > max) leave = float.NegativeInfinity;
 						continue;

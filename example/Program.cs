@@ -19,10 +19,13 @@ while ((line = Console.ReadLine()) != null) {
 	Console.WriteLine("objects:");
 	foreach (GameObject o in PlayerLoop.scene) {
 		string text = $"  {o.name} [{o.tag}] {o.transform.position}";
-		if (o.renderer) text += $" colour {o.renderer.material.color} {(o.renderer.enabled ? "shown" : "hidden")}";
-		if (o.GetComponent<Light>()) text += $" light {o.GetComponent<Light>().intensity}";
-		if (o.GetComponent<Animation>()) text += $" plays {o.GetComponent<Animation>().playing ?? "nothing"}";
-		if (o.GetComponent<LineRenderer>()) text += $" line {o.GetComponent<LineRenderer>().positions[0]} {o.GetComponent<LineRenderer>().positions[1]}";
+		Renderer renderer = o.renderer;
+		Light light = o.GetComponent<Light>();
+		Animation animation = o.GetComponent<Animation>();
+		if (renderer) text += $" colour {renderer.material.color} {(renderer.enabled ? "shown" : "hidden")}";
+		if (light) text += $" light {light.intensity}";
+		if (animation) text += $" plays {animation.playing ?? "nothing"}";
+		if (renderer is LineRenderer tracer) text += $" line {tracer.positions[0]} {tracer.positions[1]}";
 		Console.WriteLine(text);
 	}
 }

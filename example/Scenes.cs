@@ -32,6 +32,7 @@ public static class Scenes {
 		camera.AddComponent<Camera>();
 		GunClass gun = camera.AddComponent<GunClass>();
 		gun.rateOfFire = 0.1f;
+		gun.damage = 10;
 		gun.magazineSize = 30;
 		gun.reloadTime = 2;
 		gun.spark = spark;
@@ -41,6 +42,7 @@ public static class Scenes {
 		gun.gunLight2 = gun.gunFlash2.AddComponent<Light>();
 		LaserGunClass laser = camera.AddComponent<LaserGunClass>();
 		laser.fuelSize = 300;
+		laser.damage = 2;
 		laser.spark = spark;
 		laser.gunLight = new GameObject("laserLight").AddComponent<Light>();
 		laser.partOne = Shown("beam1", new Vector3(0, -0.5f, 1)).AddComponent<ParticleSystem>();

@@ -110,12 +110,13 @@ public class GunClass : MonoBehaviour {
 			if(hitInfo.transform.tag == "targets")
 			{
 				
-				hitInfo.transform.gameObject.GetComponent<hitBox>().damage(10);
+				hitInfo.transform.gameObject.GetComponent<hitBox>().damage(damage);
 				
 				Instantiate(spark,hitInfo.point,transform.rotation);
+			}else
+			{
+				Instantiate(spark,hitInfo.point,transform.rotation);
 			}
-			
-			Instantiate(spark,hitInfo.point,transform.rotation);
 			
 		}	
 		

@@ -103,7 +103,7 @@ public class LaserGunClass : MonoBehaviour {
 						
 			if(hitInfo.transform.tag == "targets")
 			{
-				hitInfo.transform.gameObject.GetComponent<hitBox>().damage(2);
+				hitInfo.transform.gameObject.GetComponent<hitBox>().damage(damage);
 				
 				Instantiate(spark,hitInfo.point,transform.rotation);
 				

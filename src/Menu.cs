@@ -13,11 +13,11 @@ public class Menu : MonoBehaviour {
 
 	
 	/// <summary>
-	/// The screen size is read once at creation, so the layout ignores later resolution changes.
+	/// The screen size is read once at start, so the layout ignores later resolution changes.
 	/// </summary>
-	private int sw = Screen.width;
+	private int sw;
 	
-	private int sh = Screen.height;
+	private int sh;
 	
 	private int numOfButton = 3;
 	
@@ -29,6 +29,10 @@ public class Menu : MonoBehaviour {
 	// Use this for initialization
 
 	void Start () {	
+		
+		sw = Screen.width;
+		
+		sh = Screen.height;
 		
 		title		   = (Texture2D) Resources.Load("logo") as Texture2D;
 		

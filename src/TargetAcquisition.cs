@@ -23,12 +23,13 @@ public class TargetAcquisition : MonoBehaviour {
 	{
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("targets");
 		
-		// With no targets at start, targetList, currentTarget and HUD stay unset.
+		targetList 		= GameObject.FindGameObjectsWithTag("targets");
+		HUD 			= GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
+		
+		// With no targets at start, currentTarget stays unset until the first Tab.
 		if(enemies.Length > 0){
 			
-		targetList 		= GameObject.FindGameObjectsWithTag("targets");
 		currentTarget 	= targetList[0];
-		HUD 			= GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
 		
 		upDateTarget();
 		}

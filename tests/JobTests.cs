@@ -55,7 +55,7 @@ public class JobTests {
 		GunClass gun = Find<GunClass>();
 		Assert.Equal(29, Hud.gunBulletCount);
 		Assert.Equal(70, Targets[0].GetComponent<hitBox>().life);
-		Assert.Equal(2, Count("spark(Clone)"));
+		Assert.Equal(1, Count("spark(Clone)"));
 		Assert.True(gun.gunFlash.renderer.enabled && gun.gunFlash2.renderer.enabled);
 		Assert.Equal(1, gun.gunLight.intensity);
 		PlayerLoop.Run(2);
@@ -115,6 +115,15 @@ public class JobTests {
 		Assert.Same(targets[2], Hud.currentTarget);
 		PlayerLoop.Run(1, KeyCode.Tab);
 		Assert.Same(targets[0], Hud.currentTarget);
+
+		// No targets at start, then some appear: Tab takes one of them.
+		Load("level3");
+		targets = Targets;
+		foreach (GameObject target in targets) target.tag = "Untagged";
+		PlayerLoop.Run(1);
+		foreach (GameObject target in targets) target.tag = "targets";
+		PlayerLoop.Run(1, KeyCode.Tab);
+		Assert.Contains(Hud.currentTarget, targets);
 	}
 
 	[Fact]

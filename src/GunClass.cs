@@ -111,12 +111,9 @@ public class GunClass : MonoBehaviour {
 			{
 				
 				hitInfo.transform.gameObject.GetComponent<hitBox>().damage(damage);
-				
-				Instantiate(spark,hitInfo.point,transform.rotation);
-			}else
-			{
-				Instantiate(spark,hitInfo.point,transform.rotation);
 			}
+			
+			Instantiate(spark,hitInfo.point,transform.rotation);
 			
 		}	
 		

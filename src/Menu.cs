@@ -34,7 +34,7 @@ public class Menu : MonoBehaviour {
 		
 		sh = Screen.height;
 		
-		title		   = (Texture2D) Resources.Load("logo") as Texture2D;
+		title		   = Resources.Load("logo") as Texture2D;
 		
 		
 		buttonList.Add("Start");

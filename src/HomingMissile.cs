@@ -104,20 +104,16 @@ public class HomingMissile : MonoBehaviour {
 	
 	void findNewTarget()
 	{
-		GameObject[] enemies = GameObject.FindGameObjectsWithTag("targets");
+		targetList = GameObject.FindGameObjectsWithTag("targets");
 		
 		// With no targets left, the missile explodes in place.
-		if(enemies.Length <= 0)
+		if(targetList.Length <= 0)
 		{	
 			Instantiate(expl,transform.position,transform.rotation);
 			
 			Destroy(gameObject);
 		}
 		
-		targetList = GameObject.FindGameObjectsWithTag("targets");
-		
-
-				 
 		// Uses squared distances, so no square root is needed. The nearest target wins, and a tie
 		// keeps the earlier entry.
 		float m_DistanceSq = float.PositiveInfinity;

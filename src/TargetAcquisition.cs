@@ -21,13 +21,11 @@ public class TargetAcquisition : MonoBehaviour {
 
 	void Start () 
 	{
-		GameObject[] enemies = GameObject.FindGameObjectsWithTag("targets");
-		
 		targetList 		= GameObject.FindGameObjectsWithTag("targets");
 		HUD 			= GameObject.FindGameObjectWithTag("HUD").GetComponent<guiHud>();
 		
 		// With no targets at start, currentTarget stays unset until the first Tab.
-		if(enemies.Length > 0){
+		if(targetList.Length > 0){
 			
 		currentTarget 	= targetList[0];
 		

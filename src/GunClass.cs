@@ -50,7 +50,7 @@ public class GunClass : MonoBehaviour {
 	void Start () 
 	{
 	
-		intialize();
+		initialize();
 		
 	}
     
@@ -137,7 +137,7 @@ public class GunClass : MonoBehaviour {
 		}
 	}
 	
-	void intialize()
+	void initialize()
 	{	
 
 

@@ -54,7 +54,7 @@ public class LaserGunClass : MonoBehaviour {
 	void Start () 
 	{
 		
-		intialize();		
+		initialize();		
 	}
     
 	
@@ -133,7 +133,7 @@ public class LaserGunClass : MonoBehaviour {
 	
 
 	
-	void intialize()
+	void initialize()
 	{	
 		
 		currentLazerCount = fuelSize;		

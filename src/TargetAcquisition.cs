@@ -51,20 +51,20 @@ public class TargetAcquisition : MonoBehaviour {
 	
 	void SwitchTargets()
 	{	
-		int lenght = targetList.Length;
+		int length = targetList.Length;
 		
 		GameObject[] enemies = GameObject.FindGameObjectsWithTag("targets");
 		
 		// The list is refetched only when the count changes, so a change that keeps the same count
 		// leaves the old entries.
-		if(enemies.Length != lenght)
+		if(enemies.Length != length)
 		{
 			targetList 		= GameObject.FindGameObjectsWithTag("targets");
-			lenght			=  targetList.Length;
+			length			=  targetList.Length;
 		}
 		
 				// The index wraps from the last entry to zero; with 3 targets, Tab goes 1, 2, 0.
-				if(currentTargetnum < (lenght - 1))
+				if(currentTargetnum < (length - 1))
 		{
 			currentTargetnum++;
 			

@@ -36,7 +36,7 @@ public class gunShooting : MonoBehaviour {
 	/// <summary>
 	/// Hides the tracer by collapsing both ends onto the origin.
 	/// </summary>
-	void countDown(float timeer){
+	void countDown(float timer){
 		
 		line.SetPosition(0, new Vector3(0,0,0));
 		line.SetPosition(1, new Vector3(0,0,0));

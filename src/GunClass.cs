@@ -34,7 +34,7 @@ public class GunClass : MonoBehaviour {
 	
 	public Light gunLight2;
 	
-	private float lightStyle;
+	private float lightIntensity;
 	
 	public GameObject spark;
 	
@@ -146,7 +146,7 @@ public class GunClass : MonoBehaviour {
 
 		// The inspector intensity is kept as the flash brightness before both lights are switched
 		// off.
-		lightStyle = gunLight.intensity;
+		lightIntensity = gunLight.intensity;
 		
 		gunLight.intensity = 0;
 		
@@ -180,10 +180,10 @@ public class GunClass : MonoBehaviour {
 	void OnFlash()
 	{
 		gunFlash.renderer.enabled = true;
-		gunLight.intensity = lightStyle;
+		gunLight.intensity = lightIntensity;
 		
 		gunFlash2.renderer.enabled = true;
-		gunLight2.intensity = lightStyle;
+		gunLight2.intensity = lightIntensity;
 		
 		// The flash lasts 0.019 s, about one frame at 60 fps.
 		Invoke("OffFlash",.019f);

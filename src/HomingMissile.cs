@@ -116,17 +116,17 @@ public class HomingMissile : MonoBehaviour {
 		
 		// Uses squared distances, so no square root is needed. The nearest target wins, and a tie
 		// keeps the earlier entry.
-		float m_DistanceSq = float.PositiveInfinity;
+		float nearestDistanceSq = float.PositiveInfinity;
 		
 		for (int i = 0; i < targetList.Length; i++)
 		{
 					
-			float length = (transform.position - targetList[i].transform.position).sqrMagnitude;
+			float distanceSq = (transform.position - targetList[i].transform.position).sqrMagnitude;
 			
-			if (length < m_DistanceSq)
+			if (distanceSq < nearestDistanceSq)
 			{
 				
-				m_DistanceSq = length;
+				nearestDistanceSq = distanceSq;
 				
 				currentTarget = targetList[i];
 				
@@ -145,9 +145,9 @@ public class HomingMissile : MonoBehaviour {
 		
 			Instantiate(expl,transform.position,transform.rotation);
 			
-			Enemy s = collision.gameObject.GetComponent<Enemy>();
+			Enemy enemy = collision.gameObject.GetComponent<Enemy>();
 			
-			s.damage(damage);
+			enemy.damage(damage);
 			
 			Destroy(gameObject);
     

@@ -30,7 +30,7 @@ public class LaserGunClass : MonoBehaviour {
 	
 	public Light gunLight;
 	
-	private float lightStyle;
+	private float lightIntensity;
 	
 	public GameObject spark;
 	
@@ -139,7 +139,7 @@ public class LaserGunClass : MonoBehaviour {
 		currentLazerCount = fuelSize;		
 
 
-		lightStyle = gunLight.intensity;
+		lightIntensity = gunLight.intensity;
 		
 		gunLight.intensity = 0;
 		
@@ -191,7 +191,7 @@ public class LaserGunClass : MonoBehaviour {
 	
 	void turnOntheLights()
 	{
-		gunLight.intensity = lightStyle;
+		gunLight.intensity = lightIntensity;
 		
 		partOne.renderer.enabled = true;
 

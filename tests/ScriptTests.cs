@@ -5,7 +5,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 // Each test loads one of the example's scenes and runs frames with keys held, as the example does.
-public class JobTests {
+public class ScriptTests {
 	static void Load(string level) {
 		Scenes.Register();
 		Application.LoadLevel(level);
